@@ -60,7 +60,7 @@ namespace RenreDex
         static public string GetNotesDirectory()
         {
             // Created on demand, so every caller gets a folder that exists.
-            string strDir = @"\My Documents\ObroNia";
+            string strDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "RenreDex");
             if (!System.IO.Directory.Exists(strDir))
             {
                 System.IO.Directory.CreateDirectory(strDir);
@@ -95,8 +95,8 @@ namespace RenreDex
                 return;
             
             // Trim applies only to the emptiness check; the raw text, spaces included, becomes the
-            // file name, e.g. "Shop" gives \My Documents\ObroNia\Shop.PNG.
-            m_strFullFileName = GetNotesDirectory() + @"\" + txtNoteName.Text + ".PNG";
+            // file name, e.g. "Shop" gives \My Documents\RenreDex\Shop.PNG.
+            m_strFullFileName = Path.Combine(GetNotesDirectory(), txtNoteName.Text + ".PNG");
             // Declining to replace leaves the panel open, but m_strFullFileName already holds the
             // rejected path.
             if (!IsFileNotExists(m_strFullFileName))
@@ -169,7 +169,7 @@ namespace RenreDex
         }
 
         /// <summary>
-        /// Returns the part between the last backslash and the last dot, e.g. "\a\Note.PNG" gives
+        /// Returns the part between the last separator and the last dot, e.g. "\a\Note.PNG" gives
         /// "Note". Without a dot the length goes negative and Substring throws, so the result is
         /// empty.
         /// </summary>
@@ -178,7 +178,7 @@ namespace RenreDex
             try
             {
                 int nEndExt = strFile.LastIndexOf('.');
-                int nLastSep = strFile.LastIndexOf('\\');
+                int nLastSep = strFile.LastIndexOf(Path.DirectorySeparatorChar);
                 string strFileName = strFile.Substring(nLastSep + 1, nEndExt - nLastSep - 1);
                 return strFileName;
             }
@@ -201,7 +201,7 @@ namespace RenreDex
             if (!IsNameValid())
                 return;
 
-            m_strFullFileName = GetNotesDirectory() + @"\" + txtNoteName.Text + ".PNG";
+            m_strFullFileName = Path.Combine(GetNotesDirectory(), txtNoteName.Text + ".PNG");
             if (!IsFileNotExists(m_strFullFileName))
                 return;
 
@@ -216,7 +216,7 @@ namespace RenreDex
             if (!IsNameValid())
                 return;
 
-            m_strFullFileName = GetNotesDirectory() + @"\" + txtNoteName.Text + ".PNG";
+            m_strFullFileName = Path.Combine(GetNotesDirectory(), txtNoteName.Text + ".PNG");
             if (!IsFileNotExists(m_strFullFileName))
                 return;
 

@@ -51,12 +51,11 @@ namespace RenreDex
 		public void FillList()
 		{
 			string strDirNote = GetNotesDirectory();
-			// When the folder is missing it is created, and the list is left without even the
-			// Cancel and Browse entries.
+			// When the folder is missing it is created; the Cancel and Browse entries are listed
+			// all the same.
 			if(!System.IO.Directory.Exists(strDirNote))
 			{
 				System.IO.Directory.CreateDirectory(strDirNote);
-				return;
 			}
 			
 			// Other options
@@ -82,7 +81,7 @@ namespace RenreDex
 
 		public string GetNotesDirectory()
 		{
-			return ("\\My Documents\\RenreDex");
+			return NoteSave.GetNotesDirectory();
 		}
 
 		public Panel ListPanel
@@ -91,7 +90,7 @@ namespace RenreDex
 		}
 
 		/// <summary>
-		/// Returns the text between the last backslash and the last dot. Example: "\\My
+		/// Returns the text between the last separator and the last dot. Example: "\\My
 		/// Documents\\RenreDex\\shop.png" gives "shop". A name with no dot makes the length
 		/// negative, so the catch returns an empty string.
 		/// </summary>
@@ -100,7 +99,7 @@ namespace RenreDex
 			try
 			{
 				int iInd = strFile.LastIndexOf(".");
-				int iJump = strFile.LastIndexOf("\\");
+				int iJump = strFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 				string strNote = strFile.Substring(iJump+1,iInd-iJump-1);
 				return strNote;
 			}

@@ -7,6 +7,7 @@ using Microsoft.WindowsMobile.Forms;
 using Microsoft.WindowsMobile.PocketOutlook;
 using Microsoft.WindowsMobile.Status;
 using Microsoft.WindowsCE.Forms;
+using ScreenOrientation = Microsoft.WindowsCE.Forms.ScreenOrientation;
 using System.Threading;
 
 
@@ -1504,7 +1505,7 @@ namespace RenreDex
 		private void picHelp_MouseDown(object sender, MouseEventArgs e)
 		{
 			System.Diagnostics.Process oInternetExplorer = new System.Diagnostics.Process();
-			oInternetExplorer.StartInfo.Arguments = SettingsManager.GetAppFolder() + "\\ObroNia.htm";
+			oInternetExplorer.StartInfo.Arguments = System.IO.Path.Combine(SettingsManager.GetAppFolder(), "ObroNia.htm");
 			oInternetExplorer.StartInfo.FileName = "iexplore";
 			oInternetExplorer.Start();
 			return;

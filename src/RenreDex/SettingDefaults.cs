@@ -6,6 +6,7 @@ namespace RenreDex
 		public const string PortNumber = "PortNumber";
 		public const string IpAddress = "IpAddress";
 		public const string CryptPassphrase = "Passphrase";
+		public const string RemindersNotes = "RemindersNotes";
 	}
 
 	public class SettingDefaults

@@ -88,7 +88,7 @@ namespace RenreDex
             Marshal.StructureToPtr(notifyData, lpData, false);
 
             char[] p = "My tooltip".ToCharArray();
-            Marshal.Copy(p, 0, new IntPtr(lpData.ToInt32() + Marshal.SizeOf(notifyData)), p.Length);
+            Marshal.Copy(p, 0, new IntPtr(lpData.ToInt64() + Marshal.SizeOf(notifyData)), p.Length);
 
            // 3. add tray icon
             SpWnd32.Shell_NotifyIcon(NIM_ADD, lpData);

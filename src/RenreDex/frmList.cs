@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using OpenNETCF.Drawing;
 
 namespace RenreDex
 {
@@ -32,7 +31,7 @@ namespace RenreDex
 
         public string GetNotesDirectory()
         {
-            return "\\My Documents\\RenreDex";
+            return NoteSave.GetNotesDirectory();
         }
 
         public Panel ListPanel
@@ -51,7 +50,7 @@ namespace RenreDex
         private string GetFileName( string strFile )
         {
             int iLastDot = strFile.LastIndexOf('.');
-            int iLastBack = strFile.LastIndexOf('\\');
+            int iLastBack = strFile.LastIndexOf(Path.DirectorySeparatorChar);
             if (iLastDot <= iLastBack)
                 iLastDot = strFile.Length;
             string strReturn = strFile.Substring(iLastBack + 1, iLastDot - iLastBack - 1);

@@ -3,10 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using OpenNETCF;
-using OpenNETCF.Drawing;
-using OpenNETCF.Windows.Forms;
 using OpenNETCF.Win32;
-using OpenNETCF.Runtime;
 
 namespace OpenNETCF.Windows.Graphics
 {

@@ -246,6 +246,7 @@ namespace RenreDex
             // mnuDelete
             // 
             this.mnuDelete.Text = "Delete Note";
+            this.mnuDelete.Click += new System.EventHandler(this.mnuDelete_Click);
             // 
             // mnuSnoozeAll
             // 
@@ -391,6 +392,23 @@ namespace RenreDex
 			// The reminder is removed from the settings before the note closes.
 			if(RemoveReminderEvent != null)
 				RemoveReminderEvent(m_strFileName);
+
+			HideForm(true);
+		}
+
+		/// <summary>
+		/// Removes the reminder and the note's file, then closes as Cancel Reminder does.
+		/// </summary>
+		private void mnuDelete_Click(object sender, System.EventArgs e)
+		{
+			if(RemoveReminderEvent != null)
+				RemoveReminderEvent(m_strFileName);
+
+			// The picture holds the file open until it is disposed.
+			Image img = picNote.Image;
+			picNote.Image = null;
+			img.Dispose();
+			System.IO.File.Delete(m_strFileName);
 
 			HideForm(true);
 		}

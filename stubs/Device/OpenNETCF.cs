@@ -1,5 +1,7 @@
 // Stand-in for the OpenNETCF pieces that src/OpenNETCF names and does not hold.
 using System;
+using System.Drawing;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -26,31 +28,16 @@ namespace OpenNETCF.Win32
     public class Win32Window
     {
         /// <summary>
-        /// The handle of the control that holds the mouse capture, searched through the open
-        /// forms, or IntPtr.Zero.
+        /// The handle of the window that holds the mouse capture, or IntPtr.Zero. Mono's
+        /// windowing layer keeps it (a form that is not shown yet is in no list of open forms).
         /// </summary>
         public static IntPtr GetCapture()
         {
-            foreach (Form frm in Application.OpenForms)
-            {
-                Control c = FindCapture(frm);
-                if (c != null)
-                    return c.Handle;
-            }
-            return IntPtr.Zero;
-        }
-
-        private static Control FindCapture(Control parent)
-        {
-            if (parent.Capture)
-                return parent;
-            foreach (Control child in parent.Controls)
-            {
-                Control c = FindCapture(child);
-                if (c != null)
-                    return c;
-            }
-            return null;
+            MethodInfo grabInfo = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+                .GetMethod("GrabInfo", BindingFlags.NonPublic | BindingFlags.Static);
+            object[] args = new object[] { IntPtr.Zero, false, Rectangle.Empty };
+            grabInfo.Invoke(null, args);
+            return (IntPtr)args[0];
         }
     }
 }

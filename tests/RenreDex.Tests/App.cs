@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using RenreDex;
@@ -27,6 +28,7 @@ namespace RenreDex.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly List<string> Unexpected = new List<string>();
         private readonly Queue<object> m_answers = new Queue<object>();
+        private readonly List<Form> m_lstAnswered = new List<Form>();
         private readonly Thread m_thread;
         private Exception m_exStart;
 
@@ -66,6 +68,8 @@ namespace RenreDex.Tests
 
         public static void ResetData()
         {
+            // Mono's file dialogs start in the Desktop folder of a home
+            Directory.CreateDirectory(Path.Combine(Home, "Desktop"));
             if (Directory.Exists(NotesDir)) Directory.Delete(NotesDir, true);
             if (Directory.Exists(Outbox)) Directory.Delete(Outbox, true);
             File.Delete(Path.Combine(SettingsManager.GetAppFolder(), "RenreDex.settings"));
@@ -90,10 +94,12 @@ namespace RenreDex.Tests
 
         private void AnswerDialogs()
         {
+            m_lstAnswered.RemoveAll(f => !f.Visible);
             foreach (Form frm in new ArrayList(Application.OpenForms))
             {
-                if (!frm.Modal || !frm.Visible)
+                if (!frm.Modal || !frm.Visible || m_lstAnswered.Contains(frm))
                     continue;
+                m_lstAnswered.Add(frm);
                 object answer = null;
                 lock (m_answers) if (m_answers.Count > 0) answer = m_answers.Dequeue();
 
@@ -103,40 +109,50 @@ namespace RenreDex.Tests
 
                 object[] box = answer as object[];
                 string strPath = answer as string;
-                if (fiText != null && box != null && strText.Contains((string)box[0]))
+                // Answered after this tick, so that a box the answer opens meets a running watch.
+                frm.BeginInvoke((MethodInvoker)delegate
                 {
-                    frm.DialogResult = (DialogResult)box[1];
-                }
-                else if (fiText == null && strPath != null)
-                {
-                    foreach (Control c in frm.Controls)
+                    if (fiText != null && box != null && strText.Contains((string)box[0]))
                     {
-                        ComboBox cb = c as ComboBox;
-                        if (cb != null && cb.DropDownStyle != ComboBoxStyle.DropDownList)
-                            cb.Text = strPath;
+                        frm.DialogResult = (DialogResult)box[1];
                     }
-                    foreach (Control c in frm.Controls)
+                    else if (fiText == null && strPath != null)
                     {
-                        if (c is Button && (c.Text == "Open" || c.Text == "Save"))
-                            ((Button)c).PerformClick();
+                        foreach (Control c in frm.Controls)
+                        {
+                            ComboBox cb = c as ComboBox;
+                            if (cb != null && cb.DropDownStyle != ComboBoxStyle.DropDownList)
+                                cb.Text = strPath;
+                        }
+                        foreach (Control c in frm.Controls)
+                        {
+                            if (c is Button && (c.Text == "Open" || c.Text == "Save"))
+                                ((Button)c).PerformClick();
+                        }
                     }
-                }
-                else
-                {
-                    Unexpected.Add(strText);
-                    frm.DialogResult = DialogResult.Cancel;
-                }
+                    else
+                    {
+                        Unexpected.Add(strText);
+                        frm.DialogResult = DialogResult.Cancel;
+                    }
+                });
             }
         }
 
         public void Do(Action action)
         {
-            Form.Invoke(action);
+            Do<object>(() => { action(); return null; });
         }
 
+        /// <summary>Runs func on the UI thread; a UI thread that hangs fails the test.</summary>
         public T Do<T>(Func<T> func)
         {
-            return (T)Form.Invoke(func);
+            if (!Form.InvokeRequired)
+                return func();
+            IAsyncResult result = Form.BeginInvoke(func);
+            if (!result.AsyncWaitHandle.WaitOne(30000))
+                throw new TimeoutException("The UI thread did not answer");
+            return (T)Form.EndInvoke(result);
         }
 
         /// <summary>Lets the UI thread handle what is waiting, timers included, for iMs.</summary>
@@ -224,11 +240,121 @@ namespace RenreDex.Tests
             Do(() => Mouse((Control)Get(Form, "m_pnlStartupPane"), "MouseDown", 10, 10));
         }
 
+        [DllImport("libc")] private static extern int dup(int fd);
+        [DllImport("libc")] private static extern int dup2(int fd, int fd2);
+        [DllImport("libc")] private static extern int close(int fd);
+        [DllImport("libc")] private static extern int fflush(IntPtr stream);
+
+        /// <summary>
+        /// What the process and its children write to standard output while action runs and
+        /// until the output holds strUntil (10 s at most).
+        /// </summary>
+        public static string Capture(Action action, string strUntil)
+        {
+            string strFile = Path.GetTempFileName();
+            FileStream file = new FileStream(strFile, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+            int fdSaved = dup(1);
+            dup2((int)file.SafeFileHandle.DangerousGetHandle(), 1);
+            try
+            {
+                action();
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (DateTime.Now < end && !ReadShared(strFile).Contains(strUntil))
+                {
+                    fflush(IntPtr.Zero);
+                    Thread.Sleep(50);
+                }
+            }
+            finally
+            {
+                fflush(IntPtr.Zero);
+                dup2(fdSaved, 1);
+                close(fdSaved);
+                file.Dispose();
+            }
+            return ReadShared(strFile);
+        }
+
+        private static string ReadShared(string strFile)
+        {
+            using (StreamReader reader = new StreamReader(new FileStream(strFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
+        }
+
+        /// <summary>The device's resume: this process is continued.</summary>
+        public static void Resume()
+        {
+            System.Diagnostics.Process.Start("kill", "-CONT " + System.Diagnostics.Process.GetCurrentProcess().Id).WaitForExit();
+        }
+
+        public static readonly string StubsBin = Path.GetFullPath(Path.Combine(SettingsManager.GetAppFolder(), "../../../../../stubs/bin"));
+
+        /// <summary>A tap on the list item with this text, as its one-click activation gives it.</summary>
+        public static void Choose(Control owner, string strText)
+        {
+            ListView list = (ListView)Get(owner, "m_wndList");
+            foreach (ListViewItem item in list.Items)
+                item.Selected = item.Text == strText;
+            Call(owner, "m_wndList_ItemActivate", list, EventArgs.Empty);
+        }
+
+        public static List<string> ListTexts(Control owner)
+        {
+            List<string> lstTexts = new List<string>();
+            foreach (ListViewItem item in ((ListView)Get(owner, "m_wndList")).Items)
+                lstTexts.Add(item.Text);
+            return lstTexts;
+        }
+
+        /// <summary>Writes a picture of one colour, or of two halves, as a PNG file.</summary>
+        public static string Picture(string strPath, int iWidth, int iHeight, System.Drawing.Color left, System.Drawing.Color right)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(strPath));
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(iWidth, iHeight))
+            {
+                for (int x = 0; x < iWidth; x++)
+                    for (int y = 0; y < iHeight; y++)
+                        bmp.SetPixel(x, y, x < iWidth / 2 ? left : right);
+                bmp.Save(strPath, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return strPath;
+        }
+
+        public static string Note(string strName, System.Drawing.Color color)
+        {
+            return Picture(Path.Combine(NotesDir, strName + ".PNG"), 60, 40, color, color);
+        }
+
+        public int Pixel(int x, int y)
+        {
+            return Do(() => Canvas.Bitmap.GetPixel(x, y).ToArgb());
+        }
+
+        public List<T> OpenForms<T>() where T : Form
+        {
+            return Do(() =>
+            {
+                List<T> lst = new List<T>();
+                foreach (Form frm in Application.OpenForms)
+                    if (frm is T && frm.Visible) lst.Add((T)frm);
+                return lst;
+            });
+        }
+
         public void Dispose()
         {
             if (Running)
             {
-                try { Do(() => Form.Close()); } catch (Exception) { }
+                try
+                {
+                    Do(() =>
+                    {
+                        foreach (Form frm in new ArrayList(Application.OpenForms))
+                            if (frm != Form) frm.Close();
+                        Form.Close();
+                    });
+                }
+                catch (Exception) { }
                 m_thread.Join(10000);
             }
         }

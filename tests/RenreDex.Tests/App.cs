@@ -29,6 +29,7 @@ namespace RenreDex.Tests
         public readonly List<string> Unexpected = new List<string>();
         private readonly Queue<object> m_answers = new Queue<object>();
         private readonly List<Form> m_lstAnswered = new List<Form>();
+        private readonly Queue<Action> m_work = new Queue<Action>();
         private readonly Thread m_thread;
         private Exception m_exStart;
 
@@ -45,6 +46,10 @@ namespace RenreDex.Tests
                 watch.Interval = 50;
                 watch.Tick += (s, e) => AnswerDialogs();
                 watch.Start();
+                System.Windows.Forms.Timer work = new System.Windows.Forms.Timer();
+                work.Interval = 20;
+                work.Tick += (s, e) => RunWork();
+                work.Start();
                 try
                 {
                     Form = new ObroNia();
@@ -57,6 +62,7 @@ namespace RenreDex.Tests
                     loaded.Set();
                 }
                 watch.Stop();
+                work.Stop();
             });
             m_thread.SetApartmentState(ApartmentState.STA);
             m_thread.IsBackground = true;
@@ -144,15 +150,42 @@ namespace RenreDex.Tests
             Do<object>(() => { action(); return null; });
         }
 
-        /// <summary>Runs func on the UI thread; a UI thread that hangs fails the test.</summary>
+        /// <summary>
+        /// Runs func on the UI thread from a timer tick, as the program's own timers run; a UI
+        /// thread that hangs fails the test.
+        /// </summary>
         public T Do<T>(Func<T> func)
         {
             if (!Form.InvokeRequired)
                 return func();
-            IAsyncResult result = Form.BeginInvoke(func);
-            if (!result.AsyncWaitHandle.WaitOne(30000))
+            T result = default(T);
+            Exception exThrown = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            lock (m_work) m_work.Enqueue(() =>
+            {
+                try { result = func(); }
+                catch (Exception ex) { exThrown = ex; }
+                finally { done.Set(); }
+            });
+            if (!done.WaitOne(30000))
                 throw new TimeoutException("The UI thread did not answer");
-            return (T)Form.EndInvoke(result);
+            if (exThrown != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exThrown).Throw();
+            return result;
+        }
+
+        private void RunWork()
+        {
+            while (true)
+            {
+                Action action;
+                lock (m_work)
+                {
+                    if (m_work.Count == 0) return;
+                    action = m_work.Dequeue();
+                }
+                action();
+            }
         }
 
         /// <summary>Lets the UI thread handle what is waiting, timers included, for iMs.</summary>
@@ -207,11 +240,20 @@ namespace RenreDex.Tests
         public void Tap(string strPicture)
         {
             Do(() => Call(Form, "picButton_MouseDown", Get(Form, strPicture), new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+            Pump();
+        }
+
+        /// <summary>A stylus event on one of the main window's controls.</summary>
+        public void Press(string strControl, string strEvent, int x, int y)
+        {
+            Do(() => Mouse((Control)Get(Form, strControl), strEvent, x, y));
+            Pump();
         }
 
         public void Key(Keys key)
         {
             Do(() => Call(Form, "Form1_KeyDown", Form, new KeyEventArgs(key)));
+            Pump();
         }
 
         /// <summary>Mouse events raised on a control, as a tap or drag of the stylus gives them.</summary>
@@ -232,12 +274,13 @@ namespace RenreDex.Tests
                     Mouse(canvas, "MouseMove", xy[i], xy[i + 1]);
                 Mouse(canvas, "MouseUp", xy[xy.Length - 2], xy[xy.Length - 1]);
             });
+            Pump();
         }
 
         /// <summary>Closes the startup pane with a tap, as the user begins.</summary>
         public void Begin()
         {
-            Do(() => Mouse((Control)Get(Form, "m_pnlStartupPane"), "MouseDown", 10, 10));
+            Press("m_pnlStartupPane", "MouseDown", 10, 10);
         }
 
         [DllImport("libc")] private static extern int dup(int fd);

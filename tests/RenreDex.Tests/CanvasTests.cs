@@ -47,9 +47,9 @@ namespace RenreDex.Tests
         [Fact]
         public void UndoOverALoadedNoteReturnsToThePicture()
         {
-            App.Note("base", Color.Red);
-            using (App app = new App(false))
+            using (App app = new App())
             {
+                App.Note("base", Color.Red);
                 app.Begin();
                 app.Tap("picLoad");
                 app.Do(() => App.Choose((Control)App.Get(app.Form, "m_pnlNotesList"), "base"));

@@ -86,6 +86,11 @@ namespace RenreDex.Tests
             get { return m_thread.IsAlive; }
         }
 
+        public bool Ended(int iTimeoutMs)
+        {
+            return m_thread.Join(iTimeoutMs);
+        }
+
         /// <summary>Queues the answer to the next message box, which must contain strText.</summary>
         public void Answer(string strText, DialogResult nResult)
         {
@@ -386,6 +391,10 @@ namespace RenreDex.Tests
 
         public void Dispose()
         {
+            // The shell's state and the power queue outlive this run, as a process's end would
+            // not leave them.
+            Set(Get(Form, "m_objState"), "Changed", null);
+            ((PowerManager)Get(Form, "powerManager1")).Dispose();
             if (Running)
             {
                 try

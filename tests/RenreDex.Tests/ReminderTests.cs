@@ -47,6 +47,7 @@ namespace RenreDex.Tests
             }
 
             Assert.Equal(new[] { strFile }, new SettingsManager().RemindersNotes);
+            Assert.Contains("PortNumber=10200", File.ReadAllLines(Path.Combine(SettingsManager.GetAppFolder(), "RenreDex.settings")));
             using (App app = new App(false))
             {
                 RemindersManager reminders = Pin(app, strFile);
@@ -139,6 +140,8 @@ namespace RenreDex.Tests
                 Menu(app, Shown(app), "mnuDelete");
                 Assert.Empty(new SettingsManager().RemindersNotes);
                 Assert.False(File.Exists(strGone));
+                Assert.Null(Shown(app));
+                app.Do(() => reminders.ShowReminders());
                 Assert.Null(Shown(app));
             }
         }

@@ -281,7 +281,7 @@ namespace RenreDex
             this.picNew.Location = new System.Drawing.Point(21, 1);
             this.picNew.Name = "picNew";
             this.picNew.Size = new System.Drawing.Size(48, 48);
-            this.picNew.Paint += new System.Windows.Forms.PaintEventHandler(this.picNew_Paint);
+            this.picNew.Paint += new System.Windows.Forms.PaintEventHandler(OptionsPane.picNew_Paint);
             // 
             // label7
             // 

@@ -239,7 +239,10 @@ namespace RenreDex
             picExit.Refresh();
         }
 
-        private void picNew_Paint(object sender, PaintEventArgs e)
+        /// <summary>
+        /// Also draws the icon of the startup pane and of the call helper.
+        /// </summary>
+        internal static void picNew_Paint(object sender, PaintEventArgs e)
         {
              PictureBox picOption = sender as PictureBox;
 

@@ -38,7 +38,7 @@ namespace RenreDex
             this.picIcon.Location = new System.Drawing.Point(0, 0);
             this.picIcon.Name = "picIcon";
             this.picIcon.Size = new System.Drawing.Size(40, 40);
-            this.picIcon.Paint += new System.Windows.Forms.PaintEventHandler(this.picIcon_Paint);
+            this.picIcon.Paint += new System.Windows.Forms.PaintEventHandler(OptionsPane.picNew_Paint);
             this.picIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SpoonHelper_MouseDown);
             // 
             // SpoonHelper

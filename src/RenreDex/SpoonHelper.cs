@@ -49,17 +49,5 @@ namespace RenreDex
             m_frmParent.Show();
             m_frmParent.Activate();
         }
-
-        private void picIcon_Paint(object sender, PaintEventArgs e)
-        {
-            PictureBox picOption = sender as PictureBox;
-
-            Icon picOptionImage = ResManager.applicationIcon;
-
-            int iX = (picOption.Width - picOptionImage.Width) / 2;
-            int iY = (picOption.Height - picOptionImage.Height) / 2;
-
-            e.Graphics.DrawIcon(picOptionImage, iX, iY);
-        }
     }
 }

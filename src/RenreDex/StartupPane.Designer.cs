@@ -53,7 +53,7 @@ namespace RenreDex
             this.picIcon.Location = new System.Drawing.Point(12, 37);
             this.picIcon.Name = "picIcon";
             this.picIcon.Size = new System.Drawing.Size(48, 48);
-            this.picIcon.Paint += new System.Windows.Forms.PaintEventHandler(this.picIcon_Paint);
+            this.picIcon.Paint += new System.Windows.Forms.PaintEventHandler(OptionsPane.picNew_Paint);
             this.picIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Controls_MouseDown);
             // 
             // lblName

@@ -53,17 +53,5 @@ namespace RenreDex
                 DialogClosed();
             }
         }
-
-        private void picIcon_Paint(object sender, PaintEventArgs e)
-        {
-            PictureBox picOption = sender as PictureBox;
-
-            Icon picOptionImage = ResManager.applicationIcon;
-
-            int iX = (picOption.Width - picOptionImage.Width) / 2;
-            int iY = (picOption.Height - picOptionImage.Height) / 2;
-
-            e.Graphics.DrawIcon(picOptionImage, iX, iY);
-        }
     }
 }

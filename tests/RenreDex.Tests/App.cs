@@ -248,6 +248,22 @@ namespace RenreDex.Tests
             Pump();
         }
 
+        /// <summary>A tap on a pane's button: its Click handler, as the designer wires it.</summary>
+        public void Click(Control pane, string strHandler)
+        {
+            Do(() => Call(pane, strHandler, pane, EventArgs.Empty));
+            Pump();
+        }
+
+        /// <summary>Opens the Save pane from the main window and types the note's name.</summary>
+        public NoteSave OpenSave(string strName)
+        {
+            Tap("picSave");
+            NoteSave save = Get<NoteSave>("m_pnlNoteSave");
+            Do(() => ((TextBox)Get(save, "txtNoteName")).Text = strName);
+            return save;
+        }
+
         /// <summary>A stylus event on one of the main window's controls.</summary>
         public void Press(string strControl, string strEvent, int x, int y)
         {

@@ -196,7 +196,7 @@ namespace RenreDex.Tests
                 Assert.Equal(Red, app.Pixel(10, 20));
                 Assert.Equal(Blue, app.Pixel(50, 20));
 
-                app.Do(() => App.Call(pane, "btnOK_Click_1", pane, EventArgs.Empty));
+                app.Click(pane, "btnOK_Click_1");
                 Assert.Null(app.Get<UserControl>("m_pnlPopupUserControl"));
                 app.Stroke(5, 10, 40, 10);
                 app.Tap("picBtnUndo");

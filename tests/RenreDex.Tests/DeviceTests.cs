@@ -134,10 +134,8 @@ namespace RenreDex.Tests
             {
                 app.Begin();
                 app.Stroke(10, 10, 60, 10);
-                app.Tap("picSave");
-                NoteSave save = app.Get<NoteSave>("m_pnlNoteSave");
-                app.Do(() => ((TextBox)App.Get(save, "txtNoteName")).Text = "sent");
-                App.Capture(() => app.Do(() => App.Call(save, "btnSend_Click", save, EventArgs.Empty)), ".eml");
+                NoteSave save = app.OpenSave("sent");
+                App.Capture(() => app.Click(save, "btnSend_Click"), ".eml");
 
                 string strNote = Path.Combine(App.NotesDir, "sent.PNG");
                 Assert.True(File.Exists(strNote));
@@ -155,7 +153,7 @@ namespace RenreDex.Tests
                 app.Begin();
                 app.Tap("picOptions");
                 OptionsPane options = app.Get<OptionsPane>("m_pnlOptionsPane");
-                string strOut = App.Capture(() => app.Do(() => App.Call(options, "linkLabel2_Click", options, EventArgs.Empty)), ".eml");
+                string strOut = App.Capture(() => app.Click(options, "linkLabel2_Click"), ".eml");
 
                 string strFile = Directory.GetFiles(App.Outbox, "*.eml").Single();
                 Assert.Contains(strFile, strOut);

@@ -14,19 +14,6 @@ namespace RenreDex.Tests
         static readonly int White = Color.White.ToArgb();
         static readonly int Black = Color.Black.ToArgb();
 
-        static NoteSave OpenSave(App app, string strName)
-        {
-            app.Tap("picSave");
-            NoteSave save = app.Get<NoteSave>("m_pnlNoteSave");
-            app.Do(() => ((TextBox)App.Get(save, "txtNoteName")).Text = strName);
-            return save;
-        }
-
-        static void Click(App app, Control pane, string strHandler)
-        {
-            app.Do(() => App.Call(pane, strHandler, pane, EventArgs.Empty));
-        }
-
         [Fact]
         public void SaveWritesTheCanvasAsANamedPngInTheNotesFolder()
         {
@@ -34,7 +21,7 @@ namespace RenreDex.Tests
             {
                 app.Begin();
                 app.Stroke(10, 10, 60, 10);
-                Click(app, OpenSave(app, "shop"), "btnOK_Click");
+                app.Click(app.OpenSave("shop"), "btnOK_Click");
 
                 string strFile = Path.Combine(App.NotesDir, "shop.PNG");
                 using (Bitmap saved = new Bitmap(strFile))
@@ -54,9 +41,9 @@ namespace RenreDex.Tests
             {
                 app.Begin();
                 app.Stroke(10, 10, 60, 10);
-                NoteSave save = OpenSave(app, "  ");
+                NoteSave save = app.OpenSave("  ");
                 app.Answer("Please enter note name.", DialogResult.OK);
-                Click(app, save, "btnOK_Click");
+                app.Click(save, "btnOK_Click");
                 Assert.Contains("Please enter note name.", app.Messages);
                 Assert.False(Directory.Exists(App.NotesDir));
 
@@ -64,11 +51,11 @@ namespace RenreDex.Tests
                 byte[] abOld = File.ReadAllBytes(strOld);
                 app.Do(() => ((TextBox)App.Get(save, "txtNoteName")).Text = "shop");
                 app.Answer("Replace existing file?", DialogResult.No);
-                Click(app, save, "btnOK_Click");
+                app.Click(save, "btnOK_Click");
                 Assert.Equal(abOld, File.ReadAllBytes(strOld));
                 Assert.Same(save, app.Get<NoteSave>("m_pnlNoteSave"));
 
-                Click(app, save, "btnCancel_Click");
+                app.Click(save, "btnCancel_Click");
                 Assert.Null(app.Get<NoteSave>("m_pnlNoteSave"));
                 Assert.Equal(abOld, File.ReadAllBytes(strOld));
                 Assert.Empty(app.Unexpected);
@@ -84,9 +71,9 @@ namespace RenreDex.Tests
             {
                 app.Begin();
                 app.Stroke(10, 10, 60, 10);
-                NoteSave save = OpenSave(app, "");
+                NoteSave save = app.OpenSave("");
                 app.PickFile(strTarget);
-                Click(app, save, "btnBrowse_Click");
+                app.Click(save, "btnBrowse_Click");
 
                 using (Bitmap saved = new Bitmap(strTarget))
                     Assert.Equal(White, saved.GetPixel(35, 10).ToArgb());
@@ -150,7 +137,7 @@ namespace RenreDex.Tests
                 app.Tap("picNew");
                 Assert.NotNull(app.Get<NoteSave>("m_pnlNoteSave"));
                 Assert.Equal(White, app.Pixel(35, 10));
-                Click(app, app.Get<NoteSave>("m_pnlNoteSave"), "btnCancel_Click");
+                app.Click(app.Get<NoteSave>("m_pnlNoteSave"), "btnCancel_Click");
 
                 app.Stroke(10, 30, 60, 30);
                 app.Answer("Save changes?", DialogResult.No);

@@ -18,12 +18,6 @@ namespace RenreDex.Tests
             return app.Do(() => (T)App.Get(owner, strName));
         }
 
-        static void Click(App app, Control pane, string strHandler)
-        {
-            app.Do(() => App.Call(pane, strHandler, pane, EventArgs.Empty));
-            app.Pump();
-        }
-
         static OptionsPane OpenOptions(App app)
         {
             app.Tap("picBtnOptions");
@@ -83,7 +77,7 @@ namespace RenreDex.Tests
                 Assert.Equal(2, app.Do(() => tabs.SelectedIndex));
 
                 app.Do(() => { options.MaxWidth = new SpoonSize(1); options.EnableHelper = false; });
-                Click(app, options, "btnOK_Click_1");
+                app.Click(options, "btnOK_Click_1");
                 Assert.Null(app.Get<UserControl>("m_pnlPopupUserControl"));
                 Assert.Equal(iAreaWidth, app.Do(() => app.Canvas.MaxWidth));
                 Assert.False(app.Get<bool>("m_bEnableSpoonHelper"));
@@ -101,7 +95,7 @@ namespace RenreDex.Tests
                 app.Begin();
                 OptionsPane options = OpenOptions(app);
                 app.Do(() => { options.MaxWidth = new SpoonSize(8); options.EnableHelper = false; });
-                Click(app, options, "mnuCancel_Click");
+                app.Click(options, "mnuCancel_Click");
                 Assert.Null(app.Get<UserControl>("m_pnlPopupUserControl"));
                 Assert.Equal(2 * app.Do(() => app.Area.Width), app.Do(() => app.Canvas.MaxWidth));
                 Assert.True(app.Get<bool>("m_bEnableSpoonHelper"));
@@ -198,7 +192,7 @@ namespace RenreDex.Tests
                 PenWidthPane pane = app.Get<PenWidthPane>("m_pnlPenWidthPane");
                 Assert.True(Control<RadioButton>(app, pane, "rad3").Checked);
                 app.Do(() => Control<RadioButton>(app, pane, "rad8").Checked = true);
-                Click(app, pane, "btnOK_Click");
+                app.Click(pane, "btnOK_Click");
                 Assert.Equal(8, app.Do(() => app.Canvas.LineWidth));
                 app.Stroke(10, 50, 60, 50);
                 Assert.Equal(White, app.Pixel(35, 53));
@@ -206,7 +200,7 @@ namespace RenreDex.Tests
                 app.Tap("picBtnPenWidth");
                 pane = app.Get<PenWidthPane>("m_pnlPenWidthPane");
                 app.Do(() => Control<RadioButton>(app, pane, "rad1").Checked = true);
-                Click(app, pane, "btnCancel_Click");
+                app.Click(pane, "btnCancel_Click");
                 Assert.Null(app.Get<UserControl>("m_pnlPopupUserControl"));
                 Assert.Equal(8, app.Do(() => app.Canvas.LineWidth));
             }
@@ -263,7 +257,7 @@ namespace RenreDex.Tests
                 app.Begin();
                 OptionsPane options = OpenOptions(app);
                 app.Do(() => options.EnableHelper = false);
-                Click(app, options, "btnOK_Click_1");
+                app.Click(options, "btnOK_Click_1");
                 app.Do(() => SystemState.Publish(SystemProperty.ShellWindowActivated, "1"));
                 Assert.False(app.Do(() => app.Get<SpoonHelper>("m_spoonHelper").Visible));
             }

@@ -39,10 +39,7 @@ namespace RenreDex.Tests
             {
                 app.Begin();
                 app.Stroke(10, 10, 60, 10);
-                app.Tap("picSave");
-                NoteSave save = app.Get<NoteSave>("m_pnlNoteSave");
-                app.Do(() => ((TextBox)App.Get(save, "txtNoteName")).Text = "pin");
-                app.Do(() => App.Call(save, "btnPinReminder_Click", save, EventArgs.Empty));
+                app.Click(app.OpenSave("pin"), "btnPinReminder_Click");
                 Assert.True(File.Exists(strFile));
             }
 

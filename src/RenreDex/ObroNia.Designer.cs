@@ -2042,7 +2042,9 @@ namespace RenreDex
 
 		private void Signature_MouseMove(object sender, MouseEventArgs e)
 		{
-			if ( !m_bEnableAutoExpand ) 
+			// The pen moves only while it is down; a move with no button, as Mono sends after
+			// the release, would cancel the move queued by Signature_MouseUp
+			if ( !m_bEnableAutoExpand || e.Button == MouseButtons.None ) 
 				return;
 
 			Point pScreen = m_wndSignature.PointToScreen( new Point(e.X, e.Y) );

@@ -424,9 +424,10 @@ namespace RenreDex
 
     private void CreateGdiObjects()
     {
-        // The bitmap is rebuilt whenever the control size differs from it, which wipes drawn
-        // content; size changes go through ModifySize so that the two match.
-        if(_bmp == null || _bmp.Width != Width || _bmp.Height != Height)
+        // The bitmap is made here once only; later sizes come from ModifySize and Clear. Under
+        // Mono the control's bounds briefly go back to an earlier size after a move, and a
+        // rebuild then would wipe the drawn content.
+        if(_bmp == null)
         {
             InitMemoryBitmap();
         }   

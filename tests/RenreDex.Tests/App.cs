@@ -278,10 +278,10 @@ namespace RenreDex.Tests
         }
 
         /// <summary>Mouse events raised on a control, as a tap or drag of the stylus gives them.</summary>
-        public static void Mouse(Control c, string strEvent, int x, int y)
+        public static void Mouse(Control c, string strEvent, int x, int y, MouseButtons button = MouseButtons.Left)
         {
             typeof(Control).GetMethod("On" + strEvent, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+                .Invoke(c, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
         }
 
         /// <summary>Draws one stroke through the points with the stylus on the canvas.</summary>
@@ -294,6 +294,8 @@ namespace RenreDex.Tests
                 for (int i = 0; i < xy.Length; i += 2)
                     Mouse(canvas, "MouseMove", xy[i], xy[i + 1]);
                 Mouse(canvas, "MouseUp", xy[xy.Length - 2], xy[xy.Length - 1]);
+                // Mono follows the release with a move of no button
+                Mouse(canvas, "MouseMove", xy[xy.Length - 2], xy[xy.Length - 1], MouseButtons.None);
             });
             Pump();
         }

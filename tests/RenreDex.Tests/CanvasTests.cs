@@ -123,6 +123,34 @@ namespace RenreDex.Tests
         }
 
         [Fact]
+        public void GrowthKeepsTheDrawingInTheSavedNote()
+        {
+            using (App app = new App())
+            {
+                app.Begin();
+                Size area = app.Do(() => app.Area.Size);
+                app.Stroke(10, 10, 60, 10);
+                // Each growth step gives Mono's window events a chance to show the canvas an
+                // earlier size; one repaint then must not wipe the drawing.
+                for (int i = 0; i < 4; i++)
+                {
+                    app.Key(Keys.Right);
+                    app.Press("picBtnDown", "MouseDown", 1, 1);
+                }
+                app.Pump(300);
+                app.Click(app.OpenSave("grown"), "btnOK_Click");
+                using (Bitmap saved = new Bitmap(Path.Combine(App.NotesDir, "grown.PNG")))
+                {
+                    Assert.Equal(new Size(area.Width + 200, area.Height + 200), saved.Size);
+                    Assert.Equal(White, saved.GetPixel(35, 10).ToArgb());
+                }
+                app.Tap("picNew");
+                Assert.Equal(area, app.Do(() => app.Canvas.Bitmap.Size));
+                Assert.Equal(Black, app.Pixel(35, 10));
+            }
+        }
+
+        [Fact]
         public void GrowthStopsAtTheMaximumWidth()
         {
             using (App app = new App())

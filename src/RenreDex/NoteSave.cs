@@ -140,8 +140,8 @@ namespace RenreDex
 
             if (c == txtNoteName)
             {
-                InputPanel ip = new InputPanel();
-                ip.Enabled = true;
+                using (InputPanel ip = new InputPanel())
+                    ip.Enabled = true;
             }
         }
 
@@ -157,8 +157,8 @@ namespace RenreDex
 
             if (c == txtNoteName)
             {
-                InputPanel ip = new InputPanel();
-                ip.Enabled = false;
+                using (InputPanel ip = new InputPanel())
+                    ip.Enabled = false;
             }
         }
 

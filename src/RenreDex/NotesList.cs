@@ -129,23 +129,23 @@ namespace RenreDex
 				else if(strFile == Browse_String)
 				{
 					// Popup with images to add
-					SelectPictureDialog fd = new SelectPictureDialog();
-					fd.InitialDirectory = GetNotesDirectory();
-					fd.Filter = "Image Files(*.PNG;*.BMP;*.JPG;*.GIF)|*.PNG;*.BMP;*.JPG;*.GIF|All files (*.*)|*.*";
+					using (SelectPictureDialog fd = new SelectPictureDialog())
+					{
+						fd.InitialDirectory = GetNotesDirectory();
+						fd.Filter = "Image Files(*.PNG;*.BMP;*.JPG;*.GIF)|*.PNG;*.BMP;*.JPG;*.GIF|All files (*.*)|*.*";
 
-					// Show the dialog and get result.
-					if (fd.ShowDialog() != DialogResult.OK) return; // Select file was cancelled
-					// No file selected
-					if (fd.FileName == "") return; 
+						// Show the dialog and get result.
+						if (fd.ShowDialog() != DialogResult.OK) return; // Select file was cancelled
+						// No file selected
+						if (fd.FileName == "") return; 
 				
-					// Reached only after a file is picked. A cancelled or empty pick returns
-					// earlier and never raises ItemClicked.
-					m_strSelectedFile		= fd.FileName;
-					// Marks a browsed picture, as opposed to a stored note from the list.
-					m_bImageFileSelected	= true;
-					res = DialogResult.OK;
-
-					fd.Dispose();
+						// Reached only after a file is picked. A cancelled or empty pick returns
+						// earlier and never raises ItemClicked.
+						m_strSelectedFile		= fd.FileName;
+						// Marks a browsed picture, as opposed to a stored note from the list.
+						m_bImageFileSelected	= true;
+						res = DialogResult.OK;
+					}
 				}
 				else
 				{

@@ -1440,6 +1440,7 @@ namespace RenreDex
 			// Draw border:
 			Pen pBorder = new Pen(Color.DimGray, 1.0f);
 			e.Graphics.DrawRectangle( pBorder, 0, 0, picBtnNoteOptions.Width-1, picBtnNoteOptions.Height-1 );
+			pBorder.Dispose();
 		}
 
 		
@@ -1530,28 +1531,27 @@ namespace RenreDex
 				//
 				// Create the camera capture dialog.
 				//
-				CameraCaptureDialog cameraCaptureDialog = new CameraCaptureDialog();
-		
-				//
-				// Show the camera capture dialog.
-				//
-				if (cameraCaptureDialog.ShowDialog() != DialogResult.OK)
+				using (CameraCaptureDialog cameraCaptureDialog = new CameraCaptureDialog())
 				{
-					return;
+					//
+					// Show the camera capture dialog.
+					//
+					if (cameraCaptureDialog.ShowDialog() != DialogResult.OK)
+					{
+						return;
+					}
+
+					if ( cameraCaptureDialog.FileName == "" )
+						return;
+
+					m_wndSignature.Clear( true );
+					m_wndSignature.ClearUndo();
+					GC.Collect();
+
+					LoadFromFile( cameraCaptureDialog.FileName );
+
+					ShowResizePane();
 				}
-
-				if ( cameraCaptureDialog.FileName == "" )
-					return;
-
-				m_wndSignature.Clear( true );
-				m_wndSignature.ClearUndo();
-				GC.Collect();
-
-				LoadFromFile( cameraCaptureDialog.FileName );
-
-				cameraCaptureDialog.Dispose();
-				
-				ShowResizePane();
 			}
 			catch(Exception)
 			{
@@ -1909,6 +1909,7 @@ namespace RenreDex
 
 						// show email form
 						MessagingApplication.DisplayComposeForm(objMessage);	
+						objOSession.Dispose();
 					}
 
 					if( strItem == NoteSave.Pin_Reminder_String )
@@ -1920,13 +1921,15 @@ namespace RenreDex
 
 			// Remove control from the controls collection
 			pnlSignatureArea.Controls.Remove( m_pnlNoteSave );			
+			m_pnlNoteSave.Dispose();
 
 			m_pnlNoteSave = null;
 
 			m_bDisableNavigationButtons = false;
 			this.Focus();
 			this.Activate();
-			m_bNeedSave = false;
+			if( strItem != NoteSave.Cancel_String )
+				m_bNeedSave = false;
 		}
 
 		//------------------------------------------------------------------------------------------------------
@@ -1956,6 +1959,8 @@ namespace RenreDex
 		//------------------------------------------------------------------------------------------------------
 		private void pnlColorsPane_Closed( DialogResult nResult )
 		{
+			ShowPopupUserControl( null );
+
 			if ( nResult != DialogResult.OK )
 				return;
 
@@ -1967,8 +1972,6 @@ namespace RenreDex
 			{
 				m_wndSignature.BackColor = m_pnlColorsPane.SelectedColor;
 			}
-
-			ShowPopupUserControl( null );
 
 			// Refresh icon colors
 			m_wndSignature.Refresh();

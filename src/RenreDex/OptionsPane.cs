@@ -226,6 +226,7 @@ namespace RenreDex
         // Opens the compose form for the user to edit and send, rather than sending the message
         // directly.
         Microsoft.WindowsMobile.PocketOutlook.MessagingApplication.DisplayComposeForm(email);
+        session.Dispose();
         }
 
         /// <summary>

@@ -60,17 +60,15 @@ namespace RenreDex
 			}
 			catch(Exception)
 			{
-				// Go to first
-				m_iCurrReminderIndex = 0;
-				// After a failure the sequence stops, and nothing advances it until ShowReminders
-				// runs again.
-				return;
+				// A note that cannot be shown is skipped, and the run goes on with the next one.
+				s_NoteClosedEvent();
 			}
 		}
 		
 		public void s_NoteClosedEvent()
 		{
-			// Runs from each note's NoteClosedEvent. Past the last file the run simply ends.
+			// Runs from each note's NoteClosedEvent, and for a note that cannot be shown. Past the
+			// last file the run simply ends.
 			m_iCurrReminderIndex++;
 			if(m_iCurrReminderIndex < m_lstReminderFiles.Count)
 				ShowReminder(m_iCurrReminderIndex);

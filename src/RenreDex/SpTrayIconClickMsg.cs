@@ -18,14 +18,13 @@ namespace RenreDex
         public event AfterTrayIconClickMsgEventHandler  AfterTrayIconClickMsgEvent;
         
         /// <summary>
-        /// An attached Before handler takes every message, whatever it returns, and the default
+        /// A Before handler that returns true has handled the message, and the default
         /// processing and the After handler are then skipped.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if( BeforeTrayIconClickMsgEvent != null )
+            if( BeforeTrayIconClickMsgEvent != null && BeforeTrayIconClickMsgEvent( ref m ) )
             {
-                BeforeTrayIconClickMsgEvent( ref m );
                 return;
             }
             base.WndProc( ref m );

@@ -147,6 +147,8 @@ namespace RenreDex
 				{
 					components.Dispose();
 				}
+				if(picNote.Image != null)
+					picNote.Image.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -172,11 +172,11 @@ namespace RenreDex
     {
        try
        {
-          _bmp.Dispose();
-          _graphics.Dispose();
           _pen.Dispose();
           _brTxt.Dispose();
           _brush.Dispose();
+          _bmp.Dispose();
+          _graphics.Dispose();
        }
        catch(Exception) {};
     }
@@ -437,6 +437,7 @@ namespace RenreDex
     {
         if (_bmp != null)
         {
+           this._graphics.Dispose();
            this._bmp.Dispose();
 
             if (m_bmpTemp != null)
@@ -544,6 +545,7 @@ namespace RenreDex
               return false;
 
            this._bmp = bmpTemp;
+           this._graphics.Dispose();
            this._graphics = Graphics.FromImage(this._bmp);
            this.ModifySize();
            return true;
@@ -561,6 +563,7 @@ namespace RenreDex
        try
        {
           this._bmp = Copy(bmpSource, iWidth, iHeight);
+          this._graphics.Dispose();
           this._graphics = Graphics.FromImage(this._bmp);
           this.ModifySize();
           return true;
@@ -630,6 +633,8 @@ namespace RenreDex
       this.m_bmpTemp = new Bitmap(strFileName);
       // The file is decoded twice: one copy becomes the drawing surface and the other is the undo
       // base that Undo repaints first.
+      if (this._bmpUndo != null)
+         this._bmpUndo.Dispose();
       this._bmpUndo = new Bitmap(strFileName);
       
       LoadBitmap(this.m_bmpTemp, this.m_bmpTemp.Width, this.m_bmpTemp.Height, fRatio);
@@ -643,6 +648,8 @@ namespace RenreDex
        System.GC.Collect(); //Verfy we have maximal memory
        System.GC.WaitForPendingFinalizers();
 
+       if (this._bmpUndo != null)
+          this._bmpUndo.Dispose();
        this._bmpUndo = new Bitmap(this._bmp.Width, this._bmp.Height);
        
        Graphics gr = Graphics.FromImage(this._bmpUndo);
@@ -658,6 +665,7 @@ namespace RenreDex
        m_fltZoomFactor = 1.0f; //Reset zoom factor
        if (this._bmp != null)
        {
+          this._graphics.Dispose();
           this._bmp.Dispose();
           GC.Collect();
        }

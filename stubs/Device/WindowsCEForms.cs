@@ -74,7 +74,7 @@ namespace Microsoft.WindowsCE.Forms
     /// <summary>
     /// The soft keyboard; this machine has a real one, so only the state is kept.
     /// </summary>
-    public class InputPanel
+    public class InputPanel : System.ComponentModel.Component
     {
         private static bool s_bEnabled;
 

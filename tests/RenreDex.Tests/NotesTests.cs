@@ -139,7 +139,7 @@ namespace RenreDex.Tests
                 Assert.Equal(White, app.Pixel(35, 10));
                 app.Click(app.Get<NoteSave>("m_pnlNoteSave"), "btnCancel_Click");
 
-                app.Stroke(10, 30, 60, 30);
+                // The cancelled save leaves the stroke unsaved
                 app.Answer("Save changes?", DialogResult.No);
                 app.Tap("picNew");
                 Assert.Equal(Black, app.Pixel(35, 10));

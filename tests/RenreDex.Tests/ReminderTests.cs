@@ -144,16 +144,19 @@ namespace RenreDex.Tests
         }
 
         [Fact]
-        public void AReminderWhoseFileIsGoneDoesNotStopTheProgram()
+        public void AReminderWhoseFileIsGoneIsSkippedAndTheProgramGoesOn()
         {
             using (App app = new App())
             {
                 string strFile = App.Note("lost", Color.Red);
+                string strKept = App.Note("kept", Color.Blue);
                 app.Begin();
-                RemindersManager reminders = Pin(app, strFile);
+                RemindersManager reminders = Pin(app, strFile, strKept);
                 File.Delete(strFile);
                 app.Do(() => reminders.ShowReminders());
-                Assert.Null(Shown(app));
+                Assert.Equal(strKept, Shown(app).FileName);
+                Menu(app, Shown(app), "mnuSnooze");
+                Assert.False(app.Do(() => reminders.InMiddleOfReminders));
                 app.Stroke(10, 10, 60, 10);
                 Assert.Equal(Color.White.ToArgb(), app.Pixel(35, 10));
                 Assert.Empty(app.Unexpected);

@@ -91,6 +91,7 @@ namespace OpenNETCF.Windows.Graphics
         {
             IntPtr h2 = Utils.CreateRectRgn(iX, iY, iLeft, iBottom);
             Utils.CombineRgn(m_hRgn, m_hRgn, h2, RgnMode.RGN_OR);
+            Utils.DeleteObject(h2);
         }
         /// <summary>
         /// Starts with an empty region so that AddRect has something to OR into.

@@ -31,10 +31,10 @@ namespace RenreDex
             this.panel1 = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
             this.rad1 = new System.Windows.Forms.RadioButton();
-            this.rad15 = new System.Windows.Forms.RadioButton();
             this.rad2 = new System.Windows.Forms.RadioButton();
             this.rad3 = new System.Windows.Forms.RadioButton();
             this.rad4 = new System.Windows.Forms.RadioButton();
+            this.rad5 = new System.Windows.Forms.RadioButton();
             this.rad6 = new System.Windows.Forms.RadioButton();
             this.btnOK = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
@@ -48,10 +48,10 @@ namespace RenreDex
             this.panel1.BackColor = System.Drawing.Color.Black;
             this.panel1.Controls.Add(this.label1);
             this.panel1.Controls.Add(this.rad1);
-            this.panel1.Controls.Add(this.rad15);
             this.panel1.Controls.Add(this.rad2);
             this.panel1.Controls.Add(this.rad3);
             this.panel1.Controls.Add(this.rad4);
+            this.panel1.Controls.Add(this.rad5);
             this.panel1.Controls.Add(this.rad6);
             this.panel1.Controls.Add(this.btnOK);
             this.panel1.Location = new System.Drawing.Point(1, 1);
@@ -78,53 +78,53 @@ namespace RenreDex
             this.rad1.CheckedChanged += new System.EventHandler(this.rad1_CheckedChanged);
             this.rad1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rad1_KeyDown);
             // 
-            // rad15
-            // 
-            this.rad15.ForeColor = System.Drawing.Color.Gold;
-            this.rad15.Location = new System.Drawing.Point(2, 41);
-            this.rad15.Name = "rad15";
-            this.rad15.Size = new System.Drawing.Size(55, 20);
-            this.rad15.TabIndex = 0;
-            this.rad15.TabStop = false;
-            this.rad15.Text = "/2";
-            this.rad15.CheckedChanged += new System.EventHandler(this.rad1_CheckedChanged);
-            this.rad15.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rad1_KeyDown);
-            // 
             // rad2
             // 
             this.rad2.ForeColor = System.Drawing.Color.Gold;
-            this.rad2.Location = new System.Drawing.Point(2, 60);
+            this.rad2.Location = new System.Drawing.Point(2, 41);
             this.rad2.Name = "rad2";
             this.rad2.Size = new System.Drawing.Size(55, 20);
             this.rad2.TabIndex = 0;
             this.rad2.TabStop = false;
-            this.rad2.Text = "/3";
+            this.rad2.Text = "/2";
             this.rad2.CheckedChanged += new System.EventHandler(this.rad1_CheckedChanged);
             this.rad2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rad1_KeyDown);
             // 
             // rad3
             // 
             this.rad3.ForeColor = System.Drawing.Color.Gold;
-            this.rad3.Location = new System.Drawing.Point(2, 79);
+            this.rad3.Location = new System.Drawing.Point(2, 60);
             this.rad3.Name = "rad3";
             this.rad3.Size = new System.Drawing.Size(55, 20);
             this.rad3.TabIndex = 0;
             this.rad3.TabStop = false;
-            this.rad3.Text = "/4";
+            this.rad3.Text = "/3";
             this.rad3.CheckedChanged += new System.EventHandler(this.rad1_CheckedChanged);
             this.rad3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rad1_KeyDown);
             // 
             // rad4
             // 
             this.rad4.ForeColor = System.Drawing.Color.Gold;
-            this.rad4.Location = new System.Drawing.Point(2, 98);
+            this.rad4.Location = new System.Drawing.Point(2, 79);
             this.rad4.Name = "rad4";
             this.rad4.Size = new System.Drawing.Size(55, 20);
             this.rad4.TabIndex = 0;
             this.rad4.TabStop = false;
-            this.rad4.Text = "/5";
+            this.rad4.Text = "/4";
             this.rad4.CheckedChanged += new System.EventHandler(this.rad1_CheckedChanged);
             this.rad4.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rad1_KeyDown);
+            // 
+            // rad5
+            // 
+            this.rad5.ForeColor = System.Drawing.Color.Gold;
+            this.rad5.Location = new System.Drawing.Point(2, 98);
+            this.rad5.Name = "rad5";
+            this.rad5.Size = new System.Drawing.Size(55, 20);
+            this.rad5.TabIndex = 0;
+            this.rad5.TabStop = false;
+            this.rad5.Text = "/5";
+            this.rad5.CheckedChanged += new System.EventHandler(this.rad1_CheckedChanged);
+            this.rad5.KeyDown += new System.Windows.Forms.KeyEventHandler(this.rad1_KeyDown);
             // 
             // rad6
             // 
@@ -166,13 +166,13 @@ namespace RenreDex
         #endregion
 
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.RadioButton rad2;
-        private System.Windows.Forms.RadioButton rad15;
-        private System.Windows.Forms.RadioButton rad1;
         private System.Windows.Forms.RadioButton rad3;
+        private System.Windows.Forms.RadioButton rad2;
+        private System.Windows.Forms.RadioButton rad1;
+        private System.Windows.Forms.RadioButton rad4;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button btnOK;
-        private System.Windows.Forms.RadioButton rad4;
+        private System.Windows.Forms.RadioButton rad5;
         private System.Windows.Forms.RadioButton rad6;
 
     }

@@ -66,28 +66,26 @@ namespace RenreDex
                     m_wndSignature.LoadFromFile(m_strFileName, 1.0f);
                     m_radCurrChecked = rad1;
                 }
-                else if (rad15.Checked && rad15 != m_radCurrChecked)
-                {
-                    // The factor follows the button's label, not its name: rad15 shows "/2" and
-                    // passes 2.0, rad2 shows "/3" and passes 3.0.
-                    m_wndSignature.LoadFromFile(m_strFileName, 2.0f);
-                    m_radCurrChecked = rad15;
-                }
-                
                 else if (rad2.Checked && rad2 != m_radCurrChecked)
                 {
-                    m_wndSignature.LoadFromFile(m_strFileName, 3.0f);
+                    m_wndSignature.LoadFromFile(m_strFileName, 2.0f);
                     m_radCurrChecked = rad2;
                 }
+                
                 else if (rad3.Checked && rad3 != m_radCurrChecked)
                 {
-                    m_wndSignature.LoadFromFile(m_strFileName, 4.0f);
+                    m_wndSignature.LoadFromFile(m_strFileName, 3.0f);
                     m_radCurrChecked = rad3;
                 }
                 else if (rad4.Checked && rad4 != m_radCurrChecked)
                 {
-                    m_wndSignature.LoadFromFile(m_strFileName, 5.0f);
+                    m_wndSignature.LoadFromFile(m_strFileName, 4.0f);
                     m_radCurrChecked = rad4;
+                }
+                else if (rad5.Checked && rad5 != m_radCurrChecked)
+                {
+                    m_wndSignature.LoadFromFile(m_strFileName, 5.0f);
+                    m_radCurrChecked = rad5;
                 }
                 else if (rad6.Checked && rad6 != m_radCurrChecked)
                 {

@@ -219,7 +219,7 @@ namespace RenreDex.Tests
 
                 app.Do(() => ((RadioButton)App.Get(pane, "rad6")).Checked = true);
                 Assert.Equal(new Size(20, 13), app.Do(() => app.Canvas.Bitmap.Size));
-                app.Do(() => ((RadioButton)App.Get(pane, "rad15")).Checked = true);
+                app.Do(() => ((RadioButton)App.Get(pane, "rad2")).Checked = true);
                 Assert.Equal(new Size(60, 40), app.Do(() => app.Canvas.Bitmap.Size));
                 Assert.Equal(Red, app.Pixel(10, 20));
                 Assert.Equal(Blue, app.Pixel(50, 20));

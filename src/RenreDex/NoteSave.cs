@@ -164,8 +164,7 @@ namespace RenreDex
 
         public void SetDefaultFile(string strFullFileName)
         {
-            string strFileName = GetFileName(strFullFileName);
-            txtNoteName.Text = strFileName;
+            txtNoteName.Text = GetFileName(strFullFileName);
         }
 
         /// <summary>
@@ -179,8 +178,7 @@ namespace RenreDex
             {
                 int nEndExt = strFile.LastIndexOf('.');
                 int nLastSep = strFile.LastIndexOf(Path.DirectorySeparatorChar);
-                string strFileName = strFile.Substring(nLastSep + 1, nEndExt - nLastSep - 1);
-                return strFileName;
+                return strFile.Substring(nLastSep + 1, nEndExt - nLastSep - 1);
             }
             catch (Exception)
             {

@@ -70,12 +70,12 @@ namespace RenreDex
 			string[] astrFileName = System.IO.Directory.GetFiles(strDirNote);
 			foreach(string file in astrFileName)
 			{
-				ListViewItem it2 = new ListViewItem(GetFileName(file));
+				ListViewItem itemNote = new ListViewItem(GetFileName(file));
 				// The Tag keeps the full path, while the text shows only the bare name.
-				it2.Tag = file;
+				itemNote.Tag = file;
 				// Files whose name cannot be parsed give empty text and are left out of the list.
-				if(it2.Text != "")
-					m_wndList.Items.Add(it2);
+				if(itemNote.Text != "")
+					m_wndList.Items.Add(itemNote);
 			}
 		}
 
@@ -98,10 +98,9 @@ namespace RenreDex
 		{
 			try
 			{
-				int iInd = strFile.LastIndexOf(".");
-				int iJump = strFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
-				string strNote = strFile.Substring(iJump+1,iInd-iJump-1);
-				return strNote;
+				int iLastDot = strFile.LastIndexOf(".");
+				int iLastSep = strFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+				return strFile.Substring(iLastSep+1,iLastDot-iLastSep-1);
 			}
 			catch(Exception)
 			{

@@ -1642,13 +1642,13 @@ namespace RenreDex
 			if ( m_bEnableAutoExpand )
 			{
 				m_bEnableAutoExpand = false;
-				picBtnAutoExpand.Tag = (object)ResManager.AutoExpandCancel;							
+				picBtnAutoExpand.Tag = ResManager.AutoExpandCancel;							
 				picBtnAutoExpand.Refresh();
 			}
 			else
 			{
 				m_bEnableAutoExpand = true;
-				picBtnAutoExpand.Tag = (object)ResManager.AutoExpand;				
+				picBtnAutoExpand.Tag = ResManager.AutoExpand;				
 				picBtnAutoExpand.Refresh();
 			}
 
@@ -2085,9 +2085,8 @@ namespace RenreDex
 
 			// Another chance is to cancel the move operation by moving the 
 			// pen to the other way
-			System.DateTime utcNow = System.DateTime.Now;
-			TimeSpan tsTimeLeft = utcNow - m_datLastHorizontalMoveRequired;
-			if ( tsTimeLeft.TotalMilliseconds > 1000 )
+			System.DateTime datNow = System.DateTime.Now;
+			if ( (datNow - m_datLastHorizontalMoveRequired).TotalMilliseconds > 1000 )
 			{
 				m_nHorizontalMoveRequired = MoveSignature.None;
 				m_nHorizontalMoveQueue = MoveSignature.None;
@@ -2096,7 +2095,7 @@ namespace RenreDex
 				CancelHorizontalHighlightNavigation();
 			}
 			
-			if ( (utcNow - m_datLastVerticalMoveRequired).TotalMilliseconds > 1000 )
+			if ( (datNow - m_datLastVerticalMoveRequired).TotalMilliseconds > 1000 )
 			{
 				m_nVerticalMoveRequired = MoveSignature.None;
 				m_nVerticalMoveQueue = MoveSignature.None;

@@ -63,7 +63,7 @@ namespace RenreDex
         {
             // 1. load the icon
             String fileName = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
-            uint retVal = SpWnd32.ExtractIconEx(fileName, 0, 0, ref hIcon, 1);
+            SpWnd32.ExtractIconEx(fileName, 0, 0, ref hIcon, 1);
 
             // 2. Iniitialize NOTIFYICONDATA
             NOTIFYICONDATA notifyData = new NOTIFYICONDATA();

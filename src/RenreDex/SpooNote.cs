@@ -86,7 +86,7 @@ namespace RenreDex
 			
 			// Keeps the picture's aspect ratio against the frame's fixed width. Example: a 100x100
 			// frame and a 200x100 picture give WpH 2, so the height becomes 50.
-			pnlFrame.Height = (int)((float)pnlFrame.Height/WpH);
+			pnlFrame.Height = (int)(pnlFrame.Height/WpH);
 
 			shape = new Shape();
 			// The window region follows the frame bounds, so the unused part of the form is

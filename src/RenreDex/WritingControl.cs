@@ -71,7 +71,7 @@ namespace RenreDex
     public int LineWidth
     {
         get { return (int)_pen.Width; }
-        set { _pen.Width = (float)value; }
+        set { _pen.Width = value; }
     }
 
     public Color PenColor
@@ -361,7 +361,7 @@ namespace RenreDex
         }
     }
 
-    bool bGil = true;
+    bool m_bTakeMove = true;
     protected override void OnMouseMove(MouseEventArgs e)
     {       
       base.OnMouseMove(e);
@@ -370,8 +370,8 @@ namespace RenreDex
       // stroke. The toggle runs before the lock check, so moves while locked still flip it.
       if (m_bOptimizeStrokes)
       {
-        this.bGil = !this.bGil;
-        if (this.bGil == false) return;
+        this.m_bTakeMove = !this.m_bTakeMove;
+        if (this.m_bTakeMove == false) return;
       }
 
       if (m_bLocked) return;
@@ -453,7 +453,7 @@ namespace RenreDex
         }
 
         // The new bitmap starts filled with the back colour only; strokes are not redrawn here.
-        this._bmp = new Bitmap((int)Width, (int)Height);
+        this._bmp = new Bitmap(Width, Height);
         this._graphics = Graphics.FromImage(_bmp);
         this.FillBackColor(this._graphics, this.Width, this.Height);
     }
@@ -550,9 +550,9 @@ namespace RenreDex
            this.ModifySize();
            return true;
         }
-        catch(Exception m_exMessage)
+        catch(Exception ex)
         {
-           MessageBox.Show(m_exMessage.Message, ResManager.IDS_PRODUCT_NAME);
+           MessageBox.Show(ex.Message, ResManager.IDS_PRODUCT_NAME);
            return false;
         }
 
@@ -568,9 +568,9 @@ namespace RenreDex
           this.ModifySize();
           return true;
        }
-       catch (Exception m_exMessage)
+       catch (Exception ex)
        {
-          MessageBox.Show(m_exMessage.Message, ResManager.IDS_PRODUCT_NAME);
+          MessageBox.Show(ex.Message, ResManager.IDS_PRODUCT_NAME);
           return false;
        }
     }
@@ -695,12 +695,10 @@ namespace RenreDex
 
    public void ShowMemory()
    {
-      uint sizePage = 0, sizeRAM = 0, storeStart = 0; 
-      // Arguments are passed in store, RAM, page-size order despite the local names. The results
-      // are not shown.
-      GetSystemMemoryDivision( ref sizePage, ref sizeRAM, ref storeStart );
-      MEMORYSTATUS memStat; 
-      memStat = new MEMORYSTATUS();
+      uint storePages = 0, ramPages = 0, pageSize = 0; 
+      // The results are not shown.
+      GetSystemMemoryDivision( ref storePages, ref ramPages, ref pageSize );
+      MEMORYSTATUS memStat = new MEMORYSTATUS();
       GlobalMemoryStatus(ref memStat);
 
       StringBuilder sbInfo = new StringBuilder();

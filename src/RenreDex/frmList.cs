@@ -53,8 +53,7 @@ namespace RenreDex
             int iLastBack = strFile.LastIndexOf(Path.DirectorySeparatorChar);
             if (iLastDot <= iLastBack)
                 iLastDot = strFile.Length;
-            string strReturn = strFile.Substring(iLastBack + 1, iLastDot - iLastBack - 1);
-            return strReturn;
+            return strFile.Substring(iLastBack + 1, iLastDot - iLastBack - 1);
         }
 
         private void picButton_MouseDown(object sender, MouseEventArgs e)

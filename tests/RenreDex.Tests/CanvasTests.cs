@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RenreDex.Tests
 {
-    /// <summary>The canvas's jobs, run from the main window.</summary>
+    /// <summary>The canvas, run from the main window.</summary>
     public class CanvasTests
     {
         static readonly int White = Color.White.ToArgb();

@@ -13,7 +13,7 @@ using ScreenOrientation = Microsoft.WindowsCE.Forms.ScreenOrientation;
 
 namespace RenreDex.Tests
 {
-    /// <summary>The jobs that run through the device's stand-ins and coredll.</summary>
+    /// <summary>What runs through the device's stand-ins and coredll.</summary>
     public class DeviceTests
     {
         [Fact]

@@ -16,8 +16,7 @@ namespace OpenNETCF.Win32
 
         public static IntPtr FindWindow(string lpClassName, string lpWindowName)
         {
-            IntPtr hWnd = IntPtr.Zero;
-            hWnd = FindWindowCE(lpClassName, lpWindowName);
+            IntPtr hWnd = FindWindowCE(lpClassName, lpWindowName);
             // A zero handle means no match, so this throws rather than returning zero.
             if (hWnd == IntPtr.Zero)
             {

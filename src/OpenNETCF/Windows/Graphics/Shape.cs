@@ -79,17 +79,14 @@ namespace OpenNETCF.Windows.Graphics
 	
         }
 
-        public void AddRect(Rectangle recto)
+        public void AddRect(Rectangle rect)
         {
-            AddRect(recto.X, recto.Y, recto.Right, recto.Bottom);
+            AddRect(rect.X, rect.Y, rect.Right, rect.Bottom);
         }
 
-        /// <summary>
-        /// iLeft and iBottom are passed as the right and bottom edges.
-        /// </summary>
-        public void AddRect(int iX, int iY, int iLeft, int iBottom)
+        public void AddRect(int iX, int iY, int iRight, int iBottom)
         {
-            IntPtr h2 = Utils.CreateRectRgn(iX, iY, iLeft, iBottom);
+            IntPtr h2 = Utils.CreateRectRgn(iX, iY, iRight, iBottom);
             Utils.CombineRgn(m_hRgn, m_hRgn, h2, RgnMode.RGN_OR);
             Utils.DeleteObject(h2);
         }
